@@ -16,14 +16,15 @@ namespace SendMail
         // Opens a fresh log and returns the lines it holds once closed.
         private static string[] Run(string name, Action<Logging> write)
         {
-            if (File.Exists(PathOf(name)))
+            string path = PathOf(name);
+            if (File.Exists(path))
             {
-                File.Delete(PathOf(name));
+                File.Delete(path);
             }
             Logging log = new Logging(name);
             write(log);
             log.Dispose();
-            return File.ReadAllLines(PathOf(name));
+            return File.ReadAllLines(path);
         }
 
         [Fact]
@@ -62,10 +63,10 @@ namespace SendMail
         [Fact]
         public void DisposeReleasesFileAndLaterWritesThrow()
         {
-            Logging closed = null;
-            Run("dispose", log => closed = log);
+            Logging log = new Logging("dispose");
+            log.Dispose();
             File.Open(PathOf("dispose"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
-            Assert.Throws<ObjectDisposedException>(() => closed.WriteLog("late"));
+            Assert.Throws<ObjectDisposedException>(() => log.WriteLog("late"));
         }
     }
 }
